@@ -1,0 +1,4 @@
+CREATE TABLE EvritraProceso (Id INT PRIMARY KEY, Nombre NVARCHAR(100))
+GO
+CREATE TABLE EvritraLog (ProcesoId INT, Mensaje NVARCHAR(MAX))
+GO
